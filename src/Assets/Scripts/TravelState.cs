@@ -1,0 +1,5 @@
+public enum TravelState
+{
+    Launch,
+    Land
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DrillScript : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

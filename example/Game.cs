@@ -42,21 +42,24 @@ public static class Game
         var music = Engine.Live<AudioSource>().FirstOrDefault(source => source.isPlaying);
         var health = GameObject.Find("HealthCircle")?.GetComponent<Image>();
         var player = GameObject.Find("Player");
+        var ship = UnityEngine.Object.FindObjectOfType<PlayerScript>();
         var camera = Camera.main;
         lines.Add($"[{string.Join(", ", Engine.loadedScenes.Where(i => i > 0).Select(i => (SceneList)i))}] music: {music?.clip.name}"
             + (health ? $" | health: {health.fillAmount:0.##}" : "") + (camera ? $" | camera: {camera.transform.position}" : "")
-            + (player ? $" | Player: {player.transform.position}" : ""));
-        foreach (var text in Engine.Live<Text>()) lines.Add($"  {text.gameObject.name}: {text.text}");
-        foreach (var text in Engine.Live<TextMesh>()) lines.Add($"  {text.gameObject.name}: {text.text}");
+            + (player ? $" | Player: {player.transform.position}" : "") + (ship ? $" | {ship.gameObject.name}: {ship.transform.position}" : ""));
+        foreach (var (name, text) in Engine.Live<Text>().Select(t => (t.gameObject.name, t.text)).Concat(Engine.Live<TextMesh>().Select(t => (t.gameObject.name, t.text))))
+            if (text != "") lines.Add($"  {name}: {text}");
         var shown = Engine.changed.Where(c => c.Key && c.Key.activeSelf != c.Value).ToLookup(c => c.Key.activeSelf, c => c.Key.name);
-        foreach (var group in shown)
-            lines.Add((group.Key ? "  shown: " : "  hidden: ") + string.Join(", ", group.GroupBy(n => n).Select(n => n.Count() > 1 ? $"{n.Key} x{n.Count()}" : n.Key)));
+        foreach (var group in shown) lines.Add((group.Key ? "  shown: " : "  hidden: ") + Counted(group));
         Engine.changed.Clear();
         var oneShots = music ? music.oneShots : new List<AudioClip>();
-        if (oneShots.Count > soundsShown) lines.Add("  sounds: " + string.Join(", ", oneShots.Skip(soundsShown).Select(c => c.name)));
+        if (oneShots.Count > soundsShown) lines.Add("  sounds: " + Counted(oneShots.Skip(soundsShown).Select(c => c.name)));
         soundsShown = oneShots.Count;
         return string.Join(Environment.NewLine, lines);
     }
+
+    static string Counted(IEnumerable<string> names) =>
+        string.Join(", ", names.GroupBy(n => n).Select(n => n.Count() > 1 ? $"{n.Key} x{n.Count()}" : n.Key));
 
     public static void Main()
     {

@@ -37,7 +37,7 @@ public class SelectionManager : MonoBehaviour
                     GameManager.instance.SetShip("ivy");
                     break;
             }
-            GameManager.instance.LoadtheScene(6);
+            GameManager.instance.LeaveCurrentPlanet();
         }
     }
 

@@ -23,6 +23,8 @@ namespace UnityEngine
         public static readonly List<int> loadedScenes = new List<int>();
         public static bool quit;
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
+        static readonly string[] Loop = { "Start", "FixedUpdate", "Update", "LateUpdate" };
+        static readonly Dictionary<Type, MethodInfo[]> loops = new Dictionary<Type, MethodInfo[]>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal static readonly List<GameObject> doomed = new List<GameObject>();
         static List<Routine> routines = new List<Routine>();
@@ -83,11 +85,18 @@ namespace UnityEngine
                         if (component is T found && !component.destroyed) yield return found;
         }
 
-        internal static void Send(Component target, string message, object argument = null)
+        internal static void Send(Component target, string message, object argument = null) =>
+            Call(target, Method(target.GetType(), message), argument);
+
+        static MethodInfo Method(Type type, string message)
         {
-            var type = target.GetType();
             if (!messages.TryGetValue((type, message), out var method))
                 messages[(type, message)] = method = type.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return method;
+        }
+
+        static void Call(Component target, MethodInfo method, object argument = null)
+        {
             try { method?.Invoke(target, method.GetParameters().Length == 0 ? null : new[] { argument }); }
             catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
         }
@@ -100,15 +109,25 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime;
             Time.time = frame * FrameTime;
-            var behaviours = new List<MonoBehaviour>(Live<MonoBehaviour>());
-            foreach (var behaviour in behaviours)
-                if (!behaviour.started && Running(behaviour)) { behaviour.started = true; Send(behaviour, "Start"); }
-            foreach (var message in new[] { "FixedUpdate", null, "Update", "LateUpdate" })
+            var live = new List<Component>(Live<Component>());
+            var behaviours = new List<(MonoBehaviour behaviour, MethodInfo[] loop)>();
+            foreach (var component in live)
+                if (component is MonoBehaviour behaviour)
+                {
+                    var type = behaviour.GetType();
+                    if (!loops.TryGetValue(type, out var loop)) loops[type] = loop = Array.ConvertAll(Loop, message => Method(type, message));
+                    behaviours.Add((behaviour, loop));
+                }
+            for (int step = 0; step < Loop.Length; step++)
             {
-                if (message == null) { Physics2D.Step(); continue; }
-                foreach (var behaviour in behaviours)
-                    if (behaviour.started && Running(behaviour)) Send(behaviour, message);
-                if (message == "Update")
+                foreach (var (behaviour, loop) in behaviours)
+                {
+                    if (!Running(behaviour) || behaviour.started != step > 0) continue;
+                    behaviour.started = true;
+                    if (loop[step] != null) Call(behaviour, loop[step]);
+                }
+                if (step == 1) Physics2D.Step(live);
+                if (step == 2)
                     foreach (var routine in routines.ToArray())
                         if (routine.frame <= frame && routine.time <= Time.time) Resume(routine);
             }
@@ -130,7 +149,8 @@ namespace UnityEngine
         internal static void Resume(Routine routine)
         {
             routines.Remove(routine);
-            if (!Running(routine.owner) || !routine.steps.MoveNext()) return;
+            try { if (!Running(routine.owner) || !routine.steps.MoveNext()) return; }
+            catch (Exception e) { Debug.LogError(e); return; }
             routine.frame = frame + 1;
             routine.time = routine.steps.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
             routines.Add(routine);

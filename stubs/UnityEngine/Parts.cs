@@ -2,6 +2,7 @@
 // Art and sound are blank named placeholders; what the scripts set on them is kept for the host to show.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -117,13 +118,8 @@ namespace UnityEngine
     {
         internal static readonly HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
-        static List<BoxCollider2D> Colliders() => new List<BoxCollider2D>(Live());
-
-        static IEnumerable<BoxCollider2D> Live()
-        {
-            foreach (var collider in Engine.Live<BoxCollider2D>())
-                if (collider.enabled) yield return collider;
-        }
+        static List<BoxCollider2D> Colliders(IEnumerable<Component> live) =>
+            live.OfType<BoxCollider2D>().Where(collider => collider.enabled && collider.gameObject.activeInHierarchy).ToList();
 
         /// <summary>The nearest solid collider along the ray within the distance; trigger zones are not hit.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
@@ -131,7 +127,7 @@ namespace UnityEngine
             var hit = new RaycastHit2D();
             float nearest = distance;
             direction = direction.normalized;
-            foreach (var collider in Live())
+            foreach (var collider in Colliders(Engine.Live<Component>()))
             {
                 float entry = collider.isTrigger ? -1 : collider.Entry(origin, direction);
                 if (entry >= 0 && entry <= nearest) { nearest = entry; hit.collider = collider; }
@@ -140,11 +136,12 @@ namespace UnityEngine
         }
 
         /// <summary>One fixed step: bodies move by their velocity, then overlaps that begin or end are told to both sides.</summary>
-        internal static void Step()
+        internal static void Step(List<Component> live)
         {
-            foreach (var body in Engine.Live<Rigidbody2D>())
-                body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-            var colliders = Colliders();
+            foreach (var component in live)
+                if (component is Rigidbody2D body && body.gameObject.activeInHierarchy)
+                    body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+            var colliders = Colliders(live);
             var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int k = i + 1; k < colliders.Count; k++)

@@ -91,10 +91,7 @@ public class TravelTests
         Assert.Equal("Hit", source.oneShots.Last().name);
         Assert.Equal(hits + 1, source.oneShots.Count);
 
-        var log = new System.IO.StringWriter();
-        System.Console.SetOut(log);
-        ShipStats.instance.ShipDamage(90);
-        System.Console.SetOut(new System.IO.StreamWriter(System.Console.OpenStandardOutput()) { AutoFlush = true });
-        Assert.Contains("DED", log.ToString());
+        ShipStats.instance.ShipDamage(80);
+        Assert.Contains("DED", Logged("H"));
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -19,7 +18,7 @@ public class SelectionTests
 
         Run("J");
         Assert.Equal(new[] { 4 }, Loaded);
-        Assert.Equal(new[] { "Earth", "Venus", "Mars" }, Field<Queue<string>>(GameManager.instance, "planetOrder").TakeLast(3));
+        Assert.Equal(new[] { "Earth", "Venus", "Mars" }, Field<Queue<string>>(GameManager.instance, "planetOrder"));
         Assert.NotNull(GameObject.Find("LeftPanelUI"));
         Assert.Equal("desc", Get<Image>("DescObj").sprite.name);
     }

@@ -105,6 +105,7 @@ public class GameManager : MonoBehaviour
 
     public void SetPath(string[] path)
     {
+        planetOrder.Clear();
         planetOrder.Enqueue(path[0]);
         planetOrder.Enqueue(path[1]);
         planetOrder.Enqueue(path[2]);
@@ -119,6 +120,6 @@ public class GameManager : MonoBehaviour
     public void LandOnPlanet()
     {
         currentState = TravelState.Land;
-        LoadtheScene(5);
+        LoadtheScene(planetOrder.Count > 0 ? 5 : 9);
     }
 }

@@ -32,6 +32,7 @@ namespace UnityEngine
             clone.name = source.name + "(Clone)";
             clone.transform.position = position;
             clone.transform.rotation = rotation;
+            if (clone.activeSelf) Engine.changed.TryAdd(clone, false);
             Engine.Added(clone);
             return (T)map[original];
         }

@@ -49,8 +49,9 @@ public static class Game
             + (player ? $" | Player: {player.transform.position}" : "") + (ship ? $" | {ship.gameObject.name}: {ship.transform.position}" : ""));
         foreach (var (name, text) in Engine.Live<Text>().Select(t => (t.gameObject.name, t.text)).Concat(Engine.Live<TextMesh>().Select(t => (t.gameObject.name, t.text))))
             if (text != "") lines.Add($"  {name}: {text}");
-        var shown = Engine.changed.Where(c => c.Key && c.Key.activeSelf != c.Value).ToLookup(c => c.Key.activeSelf, c => c.Key.name);
-        foreach (var group in shown) lines.Add((group.Key ? "  shown: " : "  hidden: ") + Counted(group));
+        var shown = Engine.changed.Where(c => c.Key && c.Key.activeSelf != c.Value).ToLookup(c => c.Key.activeSelf, c => c.Key);
+        foreach (var group in shown)
+            lines.Add((group.Key ? "  shown: " : "  hidden: ") + Counted(group.Select(go => go.name), name => group.Key ? " at " + group.First(go => go.name == name).transform.position : ""));
         Engine.changed.Clear();
         var oneShots = music ? music.oneShots : new List<AudioClip>();
         if (oneShots.Count > soundsShown) lines.Add("  sounds: " + Counted(oneShots.Skip(soundsShown).Select(c => c.name)));
@@ -58,8 +59,8 @@ public static class Game
         return string.Join(Environment.NewLine, lines);
     }
 
-    static string Counted(IEnumerable<string> names) =>
-        string.Join(", ", names.GroupBy(n => n).Select(n => n.Count() > 1 ? $"{n.Key} x{n.Count()}" : n.Key));
+    static string Counted(IEnumerable<string> names, Func<string, string> alone = null) =>
+        string.Join(", ", names.GroupBy(n => n).Select(n => n.Count() > 1 ? $"{n.Key} x{n.Count()}" : n.Key + alone?.Invoke(n.Key)));
 
     public static void Main()
     {

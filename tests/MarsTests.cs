@@ -32,13 +32,7 @@ public class MarsTests
         Run("wait 1.6");
         Assert.Null(GameObject.Find("ScoreText"));
 
-        ToPad();
-        Assert.Contains("You haven't reached the objective yet", Logged("K"));
-        Assert.Equal(new[] { 7 }, Loaded);
-        Object.FindObjectOfType<MarsManager>().addScore(375);
-        Run("K");
-        Assert.Equal(new[] { 5 }, Loaded);
-        Assert.Equal(TravelState.Launch, GameManager.instance.MyCurrentState);
+        PadLeavesOnlyOnceReached(7, () => Object.FindObjectOfType<MarsManager>().addScore(375));
     }
 
     [Fact]

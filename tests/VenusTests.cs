@@ -38,13 +38,7 @@ public class VenusTests
         Run("wait 3");
         Assert.EndsWith("2/8rocks", score.text);
 
-        ToPad();
-        Assert.Contains("You haven't reached the objective yet", Logged("K"));
-        Assert.Equal(new[] { 8 }, Loaded);
-        Object.FindObjectOfType<VenusManager>().addScore(6);
-        Run("K");
-        Assert.Equal(new[] { 5 }, Loaded);
-        Assert.Equal(TravelState.Launch, GameManager.instance.MyCurrentState);
+        PadLeavesOnlyOnceReached(8, () => Object.FindObjectOfType<VenusManager>().addScore(6));
     }
 
     [Fact]

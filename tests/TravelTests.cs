@@ -62,8 +62,11 @@ public class TravelTests
 
         Run("L");
         Assert.False(Field<bool>(ship, "isBoosting"));
-        Run("wait 15", "L");
+        Run("wait 15");
+        int tiles = Object.FindObjectsOfType<BackgroundScript>().Length;
+        Run("L");
         Assert.True(Field<bool>(ship, "isBoosting"));
+        Assert.True(Object.FindObjectsOfType<BackgroundScript>().Length < tiles);
         Assert.All(Object.FindObjectsOfType<MeteorSpawner>(), spawner => Assert.True(spawner.doNotSpawn));
         Assert.NotNull(GameObject.Find("IvyLightSpeed"));
         Assert.False(BackgroundManager.instance.showBG);
@@ -73,6 +76,7 @@ public class TravelTests
         Assert.False(Field<bool>(ship, "isBoosting"));
         Assert.All(Object.FindObjectsOfType<MeteorSpawner>(), spawner => Assert.False(spawner.doNotSpawn));
         Assert.True(BackgroundManager.instance.showBG);
+        Assert.Contains(Object.FindObjectsOfType<BackgroundScript>(), tile => System.Math.Abs(tile.transform.position.y - Camera.main.transform.position.y) < 1);
         Assert.Equal("14", UIManager.instance.cooldownText.text);
         Run("L");
         Assert.False(Field<bool>(ship, "isBoosting"));

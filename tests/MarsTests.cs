@@ -31,6 +31,8 @@ public class MarsTests
         Assert.Equal("+125", Get<TextMesh>("ScoreText").text);
         Run("wait 1.6");
         Assert.Null(GameObject.Find("ScoreText"));
+        Run("hold D 1.5", "hold A 0.02", "J");
+        Assert.Equal(0.25f, GameObject.Find("Cache2").transform.GetChild(0).localScale.x);
 
         PadLeavesOnlyOnceReached(7, () => Object.FindObjectOfType<MarsManager>().addScore(375));
     }

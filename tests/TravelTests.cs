@@ -36,6 +36,7 @@ public class TravelTests
         Assert.Equal("Travel", Music);
         Assert.NotNull(GameObject.Find("Ivy"));
         Assert.Null(GameObject.Find("Chronos"));
+        Assert.Empty(Object.FindObjectsOfType<MeteorScript>());
         Calm();
 
         Run("K");

@@ -42,12 +42,14 @@ public class VenusTests
     }
 
     [Fact]
-    public void ACrackDoesNotMineWhileTheAstronautIsOnTheSurface()
+    public void ACrackDoesNotMineWhileTheAstronautIsOnTheSurfaceAndADrillIsPickedUpFacingLeft()
     {
         ToVenus("A");
         Run("J", "hold D 0.3", "J", "wait 6");
         Assert.Null(GameObject.Find("Timer0"));
         Assert.EndsWith("0/8rocks", Get<Text>("Score").text);
+        Run("hold D 0.7", "hold A 0.02", "J");
+        Assert.Equal(GameObject.Find("Player").transform.GetChild(1), GameObject.Find("Drill1").transform.parent);
     }
 
     [Fact]
@@ -66,5 +68,7 @@ public class VenusTests
         Assert.NotNull(Object.FindObjectOfType<LightningScirpt>());
         Run("wait 10.2");
         Assert.Equal(90, Health);
+        Run("wait 420");
+        Assert.InRange(Object.FindObjectsOfType<LightningScirpt>().Length, 1, 11);
     }
 }

@@ -14,7 +14,7 @@ public class MeteorSpawner : MonoBehaviour
 
     private void Start()
     {
-        nextSpawnTime = firstSpawnTime;
+        nextSpawnTime = Time.time + firstSpawnTime;
         doNotSpawn = false;
     }
 

@@ -43,7 +43,7 @@ public class VenusManager : MonoBehaviour
         if (timeElapsed > nextProg)
         {
             nextProg += lightningProg;
-            lightningInterval --;
+            if (lightningInterval > 1) lightningInterval --;
         }
     }
 

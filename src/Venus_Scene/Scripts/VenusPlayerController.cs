@@ -28,7 +28,7 @@ public class VenusPlayerController : MonoBehaviour
     {
         MovePlayer();
 
-        RaycastHit2D ray = Physics2D.Raycast(detector.position, Vector2.right * transform.localScale, rayDist);
+        RaycastHit2D ray = Physics2D.Raycast(detector.position, detector.position - transform.position, rayDist);
 
         if (Input.GetKeyDown(KeyCode.J))
         {

@@ -24,7 +24,7 @@ public class MarsPlayerController : MonoBehaviour
     void Update()
     {
         MovePlayer();
-        RaycastHit2D raycast = Physics2D.Raycast(detector.position, Vector2.right * transform.localScale, rayDist);
+        RaycastHit2D raycast = Physics2D.Raycast(detector.position, detector.position - transform.position, rayDist);
         if(raycast.collider != null)
         {
             if (raycast.collider.tag == "Box")

@@ -37,7 +37,7 @@ public class EndingCutSceneManager : MonoBehaviour
         {
             if(Input.GetKeyDown(KeyCode.J))
             {
-                GameManager.instance.LoadtheScene(2);
+                GameManager.instance.LoadtheScene((int)SceneList.Title_Scene);
             }
         }
     }

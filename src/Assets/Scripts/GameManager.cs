@@ -36,7 +36,7 @@ public class GameManager : MonoBehaviour
         planetOrder.Enqueue("Earth");
         planetOrder.Enqueue("Mars");
         planetOrder.Enqueue("Venus");
-        LoadtheScene(1);
+        LoadtheScene((int)SceneList.Story_Scene);
     }
 
     public void LoadtheScene(int SceneIndex)
@@ -51,34 +51,34 @@ public class GameManager : MonoBehaviour
         if (currentSceneIndex != 0)
         {
             SceneManager.LoadSceneAsync(currentSceneIndex, LoadSceneMode.Additive);
-            if (currentSceneIndex == 2)
+            if (currentSceneIndex == (int)SceneList.Title_Scene)
             {
                 SoundManager.instance.PlayBGM("Cutscene");
                 UIManager.instance.ShowPanelBGs();
                 UIManager.instance.HidePanelUIs();
-            }else if (currentSceneIndex == 1)
+            }else if (currentSceneIndex == (int)SceneList.Story_Scene)
             {
                 SoundManager.instance.PlayBGM("Cutscene");
                 UIManager.instance.HidePanelUIs();
                 UIManager.instance.HidePanelBGs();
-            }else if (currentSceneIndex == 3)
+            }else if (currentSceneIndex == (int)SceneList.Route_Selection)
             {
                 SoundManager.instance.PlayBGM("Cutscene");
                 UIManager.instance.ShowPanelBGs();
                 UIManager.instance.HidePanelUIs();
-            }else if (currentSceneIndex == 4)
+            }else if (currentSceneIndex == (int)SceneList.Ship_Selection)
             {
                 UIManager.instance.ShowPanelUIs();
                 UIManager.instance.ChangeDescObj(false);
             }else
             {
                 UIManager.instance.ChangeDescObj(true);
-                if (currentSceneIndex == 6)
+                if (currentSceneIndex == (int)SceneList.Travel_Scene)
                 {
                     SoundManager.instance.PlayBGM("Travel");
                     
                 }
-                else if (currentSceneIndex == 7 || currentSceneIndex == 8)
+                else if (currentSceneIndex == (int)SceneList.Mars_Scene || currentSceneIndex == (int)SceneList.Venus_Scene)
                 {
                     SoundManager.instance.PlayBGM("Mission");
                 }
@@ -114,12 +114,12 @@ public class GameManager : MonoBehaviour
     public void LeaveCurrentPlanet()
     {
         currentState = TravelState.Launch;
-        LoadtheScene(5);
+        LoadtheScene((int)SceneList.Launch_Land);
     }
 
     public void LandOnPlanet()
     {
         currentState = TravelState.Land;
-        LoadtheScene(planetOrder.Count > 0 ? 5 : 9);
+        LoadtheScene(planetOrder.Count > 0 ? (int)SceneList.Launch_Land : (int)SceneList.End_Scene);
     }
 }

@@ -84,15 +84,15 @@ public class LandingLaunchingManager : MonoBehaviour
         switch (myState)
         {
             case TravelState.Launch:
-                GameManager.instance.LoadtheScene(6);
+                GameManager.instance.LoadtheScene((int)SceneList.Travel_Scene);
                 break;
             case TravelState.Land:
                 if (currentPlanet == "Mars")
                 {
-                    GameManager.instance.LoadtheScene(7);
+                    GameManager.instance.LoadtheScene((int)SceneList.Mars_Scene);
                 }else if (currentPlanet == "Venus")
                 {
-                    GameManager.instance.LoadtheScene(8);
+                    GameManager.instance.LoadtheScene((int)SceneList.Venus_Scene);
                 }
                 break;
         }

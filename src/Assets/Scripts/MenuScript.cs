@@ -13,7 +13,7 @@ public class MenuScript : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.J))
         {
-            GameManager.instance.LoadtheScene(3);
+            GameManager.instance.LoadtheScene((int)SceneList.Route_Selection);
         }else if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.Quit();

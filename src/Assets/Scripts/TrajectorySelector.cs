@@ -35,7 +35,7 @@ public class TrajectorySelector : MonoBehaviour
             {
                 GameManager.instance.SetPath(EMV);
             }
-            GameManager.instance.LoadtheScene(4);
+            GameManager.instance.LoadtheScene((int)SceneList.Ship_Selection);
         }    
     }
 }

@@ -32,7 +32,7 @@ public class BoxScript : MonoBehaviour
         if (Time.time > nextOpen && !opened)
         {
             nextOpen = Time.time + openRate;
-            progOpen += 0.5f;
+            progOpen += openRate;
             progressBar.localScale = new Vector2(progOpen / maxTimeOpen, progressBar.localScale.y);
             if (progOpen >= maxTimeOpen)
             {

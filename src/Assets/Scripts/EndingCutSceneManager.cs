@@ -66,12 +66,10 @@ public class EndingCutSceneManager : MonoBehaviour
         doneWriting = false;
         textBox.transform.localPosition = new Vector3(position.x, position.y, textBox.transform.position.z);
         textBox.text = string.Empty;
-        float progress = 0;
         string currentMessage = string.Empty;
         int currentChar = 0;
         while (currentMessage != text)
         {
-            progress += Time.deltaTime;
             textBox.text += text[currentChar].ToString();
             currentMessage += text[currentChar].ToString();
             currentChar += 1;

@@ -30,9 +30,9 @@ public class ShipStats : MonoBehaviour
         {
             ShipDamage(10);
         }
-        if((float)currentShipHealth/(float)maxShipHealth != healthCircle.fillAmount)
+        if((float)currentShipHealth/maxShipHealth != healthCircle.fillAmount)
         {
-            healthCircle.fillAmount = Mathf.MoveTowards(healthCircle.fillAmount, (float)currentShipHealth / (float)maxShipHealth, Time.deltaTime * lerpSpeed);
+            healthCircle.fillAmount = Mathf.MoveTowards(healthCircle.fillAmount, (float)currentShipHealth / maxShipHealth, Time.deltaTime * lerpSpeed);
         }
     }
 

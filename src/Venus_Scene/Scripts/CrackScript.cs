@@ -36,7 +36,7 @@ public class CrackScript : MonoBehaviour
             timer.SetActive(true);
             timer.GetComponent<TextMesh>().text = (maxTimeMine-Mathf.Floor(progMine)).ToString() + "s";
             nextMine = Time.time + mineRate;
-            progMine += 0.5f;
+            progMine += mineRate;
             progressBar.localScale = new Vector2(progMine/maxTimeMine, progressBar.localScale.y);
 
             if (progMine >= maxTimeMine)
